@@ -1,11 +1,36 @@
+// The start: does the part of the selection-list screen (not in this project) that runs
+// gx02p0__default. It lists and counts the received receipts that the typed filters select.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using GeneXus.Data.NTier.ADO;
+using GeneXus.Programs;
 using GeneXus.Utils;
+using Microsoft.Data.Sqlite;
 
-// The selection-list host's part: the filters a user types, turned into what gx02p0__default reads.
 public static class SelectionList
 {
+	public static int Main(string[] args)
+	{
+		if (args.Length != 8)
+		{
+			Console.Error.WriteLine("usage: dotnet run --project example -- DATABASE COMPANY TYPE SERIES NUMBER ISSUER CURRENCY NET_TOTAL");
+			return 2;
+		}
+		CultureInfo invariant = CultureInfo.InvariantCulture;
+		Object[][] filters = Filters(long.Parse(args[1], invariant), short.Parse(args[2], invariant), args[3], long.Parse(args[4], invariant),
+			long.Parse(args[5], invariant), args[6], decimal.Parse(args[7], invariant));
+		using SqliteConnection connection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = args[0], Mode = SqliteOpenMode.ReadOnly }.ToString());
+		connection.Open();
+		DataStoreProvider provider = new DataStoreProvider(connection, new gx02p0__default());
+		Console.WriteLine("company\ttype\tseries\tnumber\tissuer\tcurrency\tnet\tVAT\ttotal");
+		foreach (Object[] row in Receipts(provider, 0, filters))
+			Console.WriteLine(string.Format(invariant, "{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6:0.00}\t{7:0.00}\t{8:0.00}", row));
+		Console.WriteLine("count: " + Count(provider, filters));
+		return 0;
+	}
+
+	// The typed filters as gx02p0__default reads them; the attribute values (A477 to A481) are empty.
 	// Returns {the 12 dynamic constraints, the 7 parameter values}.
 	public static Object[][] Filters(long company, short type, string series, long number, long issuer, string currency, decimal netTotal)
 	{
