@@ -123,93 +123,93 @@ namespace GeneXus.Programs {
 					// A nonzero flag in parms[0..6] means the matching filter was left out of the
 					// SQL. Its value in parms[7..13] must then not be bound, or every later
 					// positional parameter would shift by one.
-					if ( (short)(Convert.ToInt16(((short) parms[0]))) == 0 )
+					if ( (short)parms[0] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (long)parms[7]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[1]))) == 0 )
+					if ( (short)parms[1] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (short)parms[8]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[2]))) == 0 )
+					if ( (short)parms[2] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (string)parms[9]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[3]))) == 0 )
+					if ( (short)parms[3] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (long)parms[10]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[4]))) == 0 )
+					if ( (short)parms[4] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (long)parms[11]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[5]))) == 0 )
+					if ( (short)parms[5] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (string)parms[12]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[6]))) == 0 )
+					if ( (short)parms[6] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (decimal)parms[13]);
 					}
 					return;
 				case 1 :
 					sIdx = 0;
-					if ( (short)(Convert.ToInt16(((short) parms[0]))) == 0 )
+					if ( (short)parms[0] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (long)parms[7]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[1]))) == 0 )
+					if ( (short)parms[1] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (short)parms[8]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[2]))) == 0 )
+					if ( (short)parms[2] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (string)parms[9]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[3]))) == 0 )
+					if ( (short)parms[3] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (long)parms[10]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[4]))) == 0 )
+					if ( (short)parms[4] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (long)parms[11]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[5]))) == 0 )
+					if ( (short)parms[5] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (string)parms[12]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[6]))) == 0 )
+					if ( (short)parms[6] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (decimal)parms[13]);
 					}
 					return;
 				case 2 :
 					sIdx = 0;
-					if ( (short)(Convert.ToInt16(((short) parms[0]))) == 0 )
+					if ( (short)parms[0] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (long)parms[7]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[1]))) == 0 )
+					if ( (short)parms[1] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (short)parms[8]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[2]))) == 0 )
+					if ( (short)parms[2] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (string)parms[9]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[3]))) == 0 )
+					if ( (short)parms[3] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (long)parms[10]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[4]))) == 0 )
+					if ( (short)parms[4] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (long)parms[11]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[5]))) == 0 )
+					if ( (short)parms[5] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (string)parms[12]);
 					}
-					if ( (short)(Convert.ToInt16(((short) parms[6]))) == 0 )
+					if ( (short)parms[6] == 0 )
 					{
 						stmt.SetParameter(++sIdx, (decimal)parms[13]);
 					}
@@ -275,7 +275,7 @@ namespace GeneXus.Programs {
 			// A zero minimum net total disables the filter, so a search cannot be limited to
 			// totals of at least zero. Negative totals are still excluded when any nonzero minimum
 			// is given.
-			if ( ! (Convert.ToDecimal(0)==AV12cCFERecTotalNeto) )
+			if ( ! (0==AV12cCFERecTotalNeto) )
 			{
 				sWhereString = sWhereString + " and ([CFERecTotalNeto] >= @AV12cCFERecTotalNeto)";
 			}
@@ -333,7 +333,7 @@ namespace GeneXus.Programs {
 			{
 				GXv_int3[5] = 1;
 			}
-			if ( ! (Convert.ToDecimal(0)==AV12cCFERecTotalNeto) )
+			if ( ! (0==AV12cCFERecTotalNeto) )
 			{
 				sWhereString = sWhereString + " and ([CFERecTotalNeto] >= @AV12cCFERecTotalNeto)";
 			}
@@ -390,7 +390,7 @@ namespace GeneXus.Programs {
 			{
 				GXv_int5[5] = 1;
 			}
-			if ( ! (Convert.ToDecimal(0)==AV12cCFERecTotalNeto) )
+			if ( ! (0==AV12cCFERecTotalNeto) )
 			{
 				sWhereString = sWhereString + " and ([CFERecTotalNeto] >= @AV12cCFERecTotalNeto)";
 			}
