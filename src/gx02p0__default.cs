@@ -399,7 +399,6 @@ namespace GeneXus.Programs {
 				GXv_int5[6] = 1;
 			}
 			scmdbuf = scmdbuf + sWhereString;
-			scmdbuf = scmdbuf + "";
 			GXv_Object6[0] = scmdbuf;
 			GXv_Object6[1] = GXv_int5;
 			return GXv_Object6 ;
