@@ -238,7 +238,6 @@ namespace GeneXus.Programs {
 			String sWhereString = "";
 			String scmdbuf;
 			short[] GXv_int1 = new short[7];
-			Object[] GXv_Object2 = new Object[2];
 			// NOLOCK reads without shared locks, so the list may include rows from uncommitted
 			// transactions.
 			scmdbuf = "SELECT [CFERecMontoTotal], [CFERecTotalIva], [CFERecTotalNeto], [CFERecMoneda], [CFERecRUCEmisor], [Nro], [Serie], [TipoCFE], [EmpresaId] FROM [CFERecibidos] WITH (NOLOCK)";
@@ -287,9 +286,7 @@ namespace GeneXus.Programs {
 			// The sort follows the same columns the >= filters start from, so the list begins at
 			// the requested company, type, series and number.
 			scmdbuf = scmdbuf + " ORDER BY [EmpresaId], [TipoCFE], [Serie], [Nro]";
-			GXv_Object2[0] = scmdbuf;
-			GXv_Object2[1] = GXv_int1;
-			return GXv_Object2 ;
+			return new Object[] { scmdbuf, GXv_int1 };
 		}
 
 		/// <summary>
@@ -312,7 +309,6 @@ namespace GeneXus.Programs {
 			String sWhereString = "";
 			String scmdbuf;
 			short[] GXv_int3 = new short[7];
-			Object[] GXv_Object4 = new Object[2];
 			scmdbuf = "SELECT [CFERecMontoTotal], [CFERecTotalIva], [CFERecTotalNeto], [CFERecMoneda], [CFERecRUCEmisor], [Nro], [Serie], [TipoCFE], [EmpresaId] FROM [CFERecibidos] WITH (NOLOCK)";
 			scmdbuf = scmdbuf + " WHERE ([EmpresaId] >= @AV6cEmpresaId and [TipoCFE] >= @AV7cTipoCFE)";
 			scmdbuf = scmdbuf + " and ([Serie] like @lV8cSerie)";
@@ -343,9 +339,7 @@ namespace GeneXus.Programs {
 			}
 			scmdbuf = scmdbuf + sWhereString;
 			scmdbuf = scmdbuf + " ORDER BY [EmpresaId], [TipoCFE], [Serie], [Nro]";
-			GXv_Object4[0] = scmdbuf;
-			GXv_Object4[1] = GXv_int3;
-			return GXv_Object4 ;
+			return new Object[] { scmdbuf, GXv_int3 };
 		}
 
 		/// <summary>
@@ -369,7 +363,6 @@ namespace GeneXus.Programs {
 			String sWhereString = "";
 			String scmdbuf;
 			short[] GXv_int5 = new short[7];
-			Object[] GXv_Object6 = new Object[2];
 			scmdbuf = "SELECT COUNT(*) FROM [CFERecibidos] WITH (NOLOCK)";
 			scmdbuf = scmdbuf + " WHERE ([EmpresaId] >= @AV6cEmpresaId and [TipoCFE] >= @AV7cTipoCFE)";
 			scmdbuf = scmdbuf + " and ([Serie] like @lV8cSerie)";
@@ -399,9 +392,7 @@ namespace GeneXus.Programs {
 				GXv_int5[6] = 1;
 			}
 			scmdbuf = scmdbuf + sWhereString;
-			GXv_Object6[0] = scmdbuf;
-			GXv_Object6[1] = GXv_int5;
-			return GXv_Object6 ;
+			return new Object[] { scmdbuf, GXv_int5 };
 		}
 
 		/// <summary>
